@@ -1,0 +1,254 @@
+using System;
+using System.Drawing.Drawing2D;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+
+/// <summary>
+/// Base for buttons that animate a press level and a hover level between 0 and 1; subclasses read
+/// both values while painting.
+/// </summary>
+public abstract class AnimatedButtonBase : UserControl
+{
+    /// <summary>
+    /// Press level, kept between 0 and 1 by the animation loops.
+    /// </summary>
+    float step = 0f;
+    /// <summary>
+    /// Hover level, kept between 0 and 1 by the animation loops.
+    /// </summary>
+    float move = 0f;
+
+    bool OnMouseDownBool = false;
+    bool OnMouseEnterBool = false;
+
+    protected AnimatedButtonBase()
+    {
+    }
+
+
+
+    /// <summary>
+    /// Animation Step
+    /// </summary>
+    public float PressLevel()
+    {
+        return step;
+    }
+
+    /// <summary>
+    /// Every change repaints, so a loop only has to set the level to move the animation.
+    /// </summary>
+    public void PressLevel(float value)
+    {
+        step = value;
+        Invalidate();
+    }
+
+
+
+    /// <summary>
+    /// Animation Move
+    /// </summary>
+    public float HoverLevel()
+    {
+        return move;
+    }
+
+    public void HoverLevel(float value)
+    {
+        move = value;
+        Invalidate();
+    }
+
+
+
+    /// <summary>
+    /// Each mouse event sets its flag before starting a worker task, so a running loop in the
+    /// opposite direction sees the flag and stops.
+    /// </summary>
+    protected override void OnMouseDown(MouseEventArgs e)
+    {
+        base.OnMouseDown(e);
+        OnMouseDownBool = true;
+        Task.Run(new System.Action(OnMouseDownThread));
+    }
+
+    protected override void OnMouseUp(MouseEventArgs e)
+    {
+        base.OnMouseUp(e);
+        OnMouseDownBool = false;
+        Task.Run(new Action(OnMouseUpThread));
+    }
+    protected override void OnMouseEnter(EventArgs e)
+    {
+        base.OnMouseEnter(e);
+        OnMouseEnterBool = true;
+        Task.Run(new Action(OnMouseEnterThread));
+    }
+
+    protected override void OnMouseLeave(EventArgs e)
+    {
+        base.OnMouseLeave(e);
+        OnMouseEnterBool = false;
+        Task.Run(new Action(OnMouseLeaveThread));
+    }
+
+
+
+
+    /// <summary>
+    /// Runs at most 25 steps of 1/25 with 10 ms pauses, about 250 ms from 0 to 1. Coming from a
+    /// partial level it may reach 1 early and stop there.
+    /// </summary>
+    private void OnMouseDownThread()
+    {
+        int animateTime = 25;
+        float stepBase = 1f / animateTime;
+
+        for (int i = 0; i < animateTime; i++)
+        {
+            // Mouse released during the ramp: leave the level as it is for the release loop to
+            // take over.
+            if (!OnMouseDownBool)
+                break;
+
+            PressLevel(PressLevel() + stepBase);
+
+            if (PressLevel() >= 1f)
+            {
+                PressLevel(1f);
+                break;
+            }
+
+            Invalidate();
+
+            Application.DoEvents();
+
+            System.Threading.Thread.Sleep(10);
+        }
+
+        // After the loop, snap to exactly 1 so float rounding never leaves the level just short of
+        // full.
+        if (OnMouseDownBool)
+        {
+            PressLevel(1f);
+            Invalidate();
+            Application.DoEvents();
+        }
+    }
+
+
+    /// <summary>
+    /// Mirror of the press ramp: steps down by 1/25 and stops at 0 or when the button is pressed
+    /// again.
+    /// </summary>
+    private void OnMouseUpThread()
+    {
+        int animateTime = 25;
+        float stepBase = 1f / animateTime;
+
+        for (int i = 0; i < animateTime; i++)
+        {
+            if (OnMouseDownBool)
+                break;
+
+            PressLevel(PressLevel() - stepBase);
+
+            // Overshooting below zero is clamped to 0, which ends the ramp.
+            if (PressLevel() < 0f)
+            {
+                PressLevel(0f);
+                break;
+            }
+
+            Invalidate();
+
+            Application.DoEvents();
+
+            System.Threading.Thread.Sleep(10);
+        }
+
+        if (!OnMouseDownBool)
+        {
+            PressLevel(0f);
+            Invalidate();
+            Application.DoEvents();
+        }
+
+    }
+
+
+    /// <summary>
+    /// Same 25-step ramp as the press, driven by the hover flag instead.
+    /// </summary>
+    private void OnMouseEnterThread()
+    {
+        int animateTime = 25;
+        float stepBase = 1f / animateTime;
+
+        for (int i = 0; i < animateTime; i++)
+        {
+            if (!OnMouseEnterBool)
+                break;
+
+            HoverLevel(HoverLevel() + stepBase);
+
+            if (HoverLevel() >= 1f)
+            {
+                HoverLevel(1f);
+                break;
+            }
+
+            Invalidate();
+
+            Application.DoEvents();
+
+            System.Threading.Thread.Sleep(10);
+        }
+
+        if (OnMouseEnterBool)
+        {
+            HoverLevel(1f);
+            Invalidate();
+            Application.DoEvents();
+        }
+    }
+
+
+    /// <summary>
+    /// Fades the hover level back to 0 unless the pointer re-enters first.
+    /// </summary>
+    private void OnMouseLeaveThread()
+    {
+        int animateTime = 25;
+        float stepBase = 1f / animateTime;
+
+        for (int i = 0; i < animateTime; i++)
+        {
+            if (OnMouseEnterBool)
+                break;
+
+            HoverLevel(HoverLevel() - stepBase);
+
+            if (HoverLevel() < 0f)
+            {
+                HoverLevel(0f);
+                break;
+            }
+
+            Invalidate();
+
+            Application.DoEvents();
+
+            System.Threading.Thread.Sleep(10);
+        }
+
+        if (!OnMouseEnterBool)
+        {
+            HoverLevel(0f);
+            Invalidate();
+            Application.DoEvents();
+        }
+    }
+
+}
