@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -59,6 +60,14 @@ public abstract class AnimatedButtonBase : UserControl
         move = value;
         Invalidate();
     }
+
+
+
+    protected Color GetDarkColor(Color color, float percent) => Color.FromArgb(
+        color.A,
+        (int) (color.R - percent * color.R),
+        (int) (color.G - percent * color.G),
+        (int) (color.B - percent * color.B));
 
 
 

@@ -86,10 +86,10 @@ public sealed class BalanceView : PageBase
 
             this.lbl_BalanceLog.Text = string.Format("{0}$", ballanceStatistics.Ballance);
             // Scaled by 100 and shown with four decimals, e.g. 0.0123 becomes "1.2300".
-            this.lbl_BytesLog.Text = string.Format("{0:n4}", ballanceStatistics.EarnLast30Days * 100d);
+            this.lbl_last30DayEarn.Text = string.Format("{0:n4}", ballanceStatistics.EarnLast30Days * 100d);
             // Total traffic in bytes divided by 1000 twice, giving decimal megabytes, e.g.
             // 2,500,000 bytes becomes "2.50MB".
-            this.lbl_last30DayEarn.Text = string.Format("{0:n}MB", (clientStatistics.InboundTraffic + clientStatistics.OutgoingTraffic) / 1000L / 1000f);
+            this.lbl_BytesLog.Text = string.Format("{0:n}MB", (clientStatistics.InboundTraffic + clientStatistics.OutgoingTraffic) / 1000L / 1000f);
         }
         catch
         {
@@ -155,7 +155,7 @@ public sealed class BalanceView : PageBase
         this.label1.AutoSize = true;
         this.label1.Font = new Font("Segoe UI", 12f, FontStyle.Regular, GraphicsUnit.Point);
         this.label1.ForeColor = Color.FromArgb(66, 80, 116);
-        this.label1.Location = new Point(20, 15);
+        this.label1.Location = new Point(20, 85);
         this.label1.Name = "label1";
         this.label1.Size = new Size(63, 21);
         this.label1.TabIndex = 1;
@@ -171,7 +171,7 @@ public sealed class BalanceView : PageBase
         this.ballance.AutoSize = true;
         this.ballance.Font = new Font("Segoe UI", 11.25f, FontStyle.Regular, GraphicsUnit.Point);
         this.ballance.ForeColor = Color.FromArgb(66, 80, 116);
-        this.ballance.Location = new Point(20, 85);
+        this.ballance.Location = new Point(20, 15);
         this.ballance.Name = "ballance";
         this.ballance.Size = new Size(55, 20);
         this.ballance.TabIndex = 3;

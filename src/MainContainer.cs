@@ -46,30 +46,24 @@ public sealed class MainContainer : UserControl
 
         page.Visible = true;
 
-        if (this.activeUserForm != null)
+        if (this.activeUserForm != null && this.activeUserForm != page)
             this.activeUserForm.Visible = false;
 
         this.activeUserForm = page;
     }
 
-    /// <summary>
-    /// Menu switching sets Visible directly and never updates activeUserForm, so CurrentPage() can
-    /// return a page that is no longer shown.
-    /// </summary>
     private void mainMenu_ChangedPage(object sender, EventArgs e)
     {
         if (this.mainMenu.GetSelectedItem().Name == "mainPage")
         {
-            this.mainControl.Visible = true;
-            this.settingsForm.Visible = false;
+            this.CurrentPage(this.mainControl);
         }
         else
         {
             // Any item other than these two leaves the visible page unchanged.
             if (this.mainMenu.GetSelectedItem().Name != "dataTransferPage")
                 return;
-            this.settingsForm.Visible = true;
-            this.mainControl.Visible = false;
+            this.CurrentPage(this.settingsForm);
         }
     }
 

@@ -83,12 +83,6 @@ public sealed class RoundedButton : AnimatedButtonBase
         graphics.DrawPath(borderPen, path);
     }
 
-    private Color GetDarkColor(Color color, float percent) => Color.FromArgb(
-        color.A,
-        (int) (color.R - percent * color.R),
-        (int) (color.G - percent * color.G),
-        (int) (color.B - percent * color.B));
-
     protected override void Dispose(bool disposing)
     {
         if (disposing && this.components != null)

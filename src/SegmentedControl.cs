@@ -53,7 +53,7 @@ public sealed class SegmentedControl : UserControl
         {
             if (control is SegmentItem item && control != sender)
             {
-                item.mg(false);
+                item.Accepting(false);
             }
         }
         if (selectionChanged != null)
@@ -66,7 +66,7 @@ public sealed class SegmentedControl : UserControl
     {
         foreach (object control in this.Controls)
         {
-            if (control is SegmentItem item && item.mg())
+            if (control is SegmentItem item && item.Accepting())
             {
                 return item;
             }
@@ -74,7 +74,7 @@ public sealed class SegmentedControl : UserControl
         return null;
     }
     
-    public void SelectItem(SegmentItem item) => item.mg(true);
+    public void SelectItem(SegmentItem item) => item.Accepting(true);
     
     protected override void Dispose(bool disposing)
     {
@@ -90,44 +90,44 @@ public sealed class SegmentedControl : UserControl
         this.firstItem = new SegmentItem();
         this.secondItem = new SegmentItem();
         this.SuspendLayout();
-        firstItem.me(System.Drawing.Color.FromArgb(234, 239, 242));
-        firstItem.me(0f);
-        firstItem.mg(System.Drawing.Color.FromArgb(0, 123, 232));
-        firstItem.mf(ImageResources.GetBitmap05());
-        firstItem.me("Valtalia");
-        firstItem.ne(0f);
-        firstItem.mh(System.Drawing.Color.FromArgb(166, 174, 194));
-        firstItem.nd(0f);
-        firstItem.me(ImageResources.GetBitmap06());
-        firstItem.me(ItemState.Zero);
-        firstItem.mg(false);
-        firstItem.mf(false);
-        firstItem.me(true);
+        firstItem.BackColor1(System.Drawing.Color.FromArgb(234, 239, 242));
+        firstItem.DiscTextOffOffset(0f);
+        firstItem.DiscBackColor1(System.Drawing.Color.FromArgb(0, 123, 232));
+        firstItem.DiscImage(ImageResources.GetBitmap05());
+        firstItem.SwitchOnText("Valtalia");
+        firstItem.PressLevel(0f);
+        firstItem.DiscTextOffColor1(System.Drawing.Color.FromArgb(166, 174, 194));
+        firstItem.HoverLevel(0f);
+        firstItem.DiscTextOnImage(ImageResources.GetBitmap06());
+        firstItem.State(ItemState.Normal);
+        firstItem.Accepting(false);
+        firstItem.Value(false);
+        firstItem.SwitchVisible(true);
         firstItem.Location = new System.Drawing.Point(0, 0);
-        firstItem.Name = "siticoneTileButton1";
-        firstItem.mf(System.Drawing.Color.Empty);
+        firstItem.Name = "mainPage";
+        firstItem.BackColor2(System.Drawing.Color.Empty);
         firstItem.Size = new System.Drawing.Size(200, 64);
         firstItem.TabIndex = 0;
-        firstItem.me(new System.EventHandler<System.EventArgs>(this.OnItemClicked));
-        secondItem.me(System.Drawing.Color.FromArgb(234, 239, 242));
-        secondItem.me(0f);
-        secondItem.mg(System.Drawing.Color.FromArgb(0, 123, 232));
-        secondItem.mf(ImageResources.GetBitmap03());
-        secondItem.me("Client");
-        secondItem.ne(0f);
-        secondItem.mh(System.Drawing.Color.FromArgb(166, 174, 194));
-        secondItem.nd(0f);
-        secondItem.me(ImageResources.GetBitmap04());
-        secondItem.me(ItemState.Zero);
-        secondItem.mg(false);
-        secondItem.mf(false);
-        secondItem.me(true);
+        firstItem.Click += new System.EventHandler(this.OnItemClicked);
+        secondItem.BackColor1(System.Drawing.Color.FromArgb(234, 239, 242));
+        secondItem.DiscTextOffOffset(0f);
+        secondItem.DiscBackColor1(System.Drawing.Color.FromArgb(0, 123, 232));
+        secondItem.DiscImage(ImageResources.GetBitmap03());
+        secondItem.SwitchOnText("Client");
+        secondItem.PressLevel(0f);
+        secondItem.DiscTextOffColor1(System.Drawing.Color.FromArgb(166, 174, 194));
+        secondItem.HoverLevel(0f);
+        secondItem.DiscTextOnImage(ImageResources.GetBitmap04());
+        secondItem.State(ItemState.Normal);
+        secondItem.Accepting(false);
+        secondItem.Value(false);
+        secondItem.SwitchVisible(true);
         secondItem.Location = new System.Drawing.Point(199, 0);
-        secondItem.Name = "siticoneTileButton2";
-        secondItem.mf(System.Drawing.Color.Empty);
+        secondItem.Name = "dataTransferPage";
+        secondItem.BackColor2(System.Drawing.Color.Empty);
         secondItem.Size = new System.Drawing.Size(200, 64);
         secondItem.TabIndex = 1;
-        secondItem.me(new System.EventHandler<System.EventArgs>(this.OnItemClicked));
+        secondItem.Click += new System.EventHandler(this.OnItemClicked);
         this.AutoScaleDimensions = new System.Drawing.SizeF(7f, 15f);
         this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
         this.Controls.Add(secondItem);

@@ -11,7 +11,7 @@ internal sealed class UpdateChecker
 {
     private HttpClient httpClient = new HttpClient
     {
-        BaseAddress = new Uri("https://api.valtalia.example/"), 
+        BaseAddress = new Uri(AppContext.Instance().Settings().ApiAddress()),
         Timeout = TimeSpan.FromSeconds(30)
     };
     
@@ -93,7 +93,7 @@ internal sealed class UpdateChecker
             if (response.IsSuccessStatusCode)
             {
                 var data = await response.Content.ReadAsByteArrayAsync();
-                var installerPath = Path.Combine(AppContext.rq().rl().fh(), "installer.exe");
+                var installerPath = Path.Combine(AppContext.Instance().Settings().DataFolder(), "installer.exe");
                 using (var stream = File.Create(installerPath))
                 {
                     stream.Write(data, 0, data.Length);

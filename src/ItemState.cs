@@ -1,0 +1,7 @@
+namespace ClientApp.Internals
+{
+    public enum ItemState
+    {
+        Normal
+    }
+}
