@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -129,5 +130,32 @@ public sealed class MainWindowTests : AppTest
         Assert.True(WaitFor(() => button.HoverLevel() == 1f));
         Raise(button, "OnMouseLeave", EventArgs.Empty);
         Assert.True(WaitFor(() => button.HoverLevel() == 0f));
+    }
+
+    [Fact]
+    public void PaintFollowsAcceptingPressAndHover()
+    {
+        MainContainer container = ShowMainWindow();
+        SegmentItem switchButton = Find<SegmentItem>(container, "switchButton");
+        RoundedButton adButton = Find<RoundedButton>(container, "adButton");
+        Func<Control, int, int, Color> pixel = (control, x, y) =>
+        {
+            using (Bitmap bitmap = new Bitmap(control.Width, control.Height))
+            {
+                control.DrawToBitmap(bitmap, new Rectangle(0, 0, control.Width, control.Height));
+                return bitmap.GetPixel(x, y);
+            }
+        };
+
+        Assert.Equal(Color.FromArgb(0, 123, 232).ToArgb(), pixel(switchButton, 2, 2).ToArgb());
+        switchButton.PressLevel(1f);
+        switchButton.HoverLevel(1f);
+        Assert.Equal(Color.FromArgb(0, 98, 185).ToArgb(), pixel(switchButton, 2, 2).ToArgb());
+        settings.Accepting = false;
+        Assert.Equal(Color.FromArgb(187, 191, 193).ToArgb(), pixel(switchButton, 2, 2).ToArgb());
+
+        // Outside the rounded corner the button is white; inside, its fill.
+        Assert.Equal(Color.White.ToArgb(), pixel(adButton, 0, 0).ToArgb());
+        Assert.Equal(Color.FromArgb(107, 89, 177).ToArgb(), pixel(adButton, 3, adButton.Height / 2).ToArgb());
     }
 }
