@@ -72,34 +72,34 @@ public abstract class AnimatedButtonBase : UserControl
 
 
     /// <summary>
-    /// Each mouse event sets its flag before starting a worker task, so a running loop in the
-    /// opposite direction sees the flag and stops.
+    /// Each mouse event sets its flag before starting its ramp on the UI thread, so a running loop in
+    /// the opposite direction sees the flag and stops.
     /// </summary>
     protected override void OnMouseDown(MouseEventArgs e)
     {
         base.OnMouseDown(e);
         OnMouseDownBool = true;
-        Task.Run(new System.Action(OnMouseDownThread));
+        OnMouseDownThread();
     }
 
     protected override void OnMouseUp(MouseEventArgs e)
     {
         base.OnMouseUp(e);
         OnMouseDownBool = false;
-        Task.Run(new Action(OnMouseUpThread));
+        OnMouseUpThread();
     }
     protected override void OnMouseEnter(EventArgs e)
     {
         base.OnMouseEnter(e);
         OnMouseEnterBool = true;
-        Task.Run(new Action(OnMouseEnterThread));
+        OnMouseEnterThread();
     }
 
     protected override void OnMouseLeave(EventArgs e)
     {
         base.OnMouseLeave(e);
         OnMouseEnterBool = false;
-        Task.Run(new Action(OnMouseLeaveThread));
+        OnMouseLeaveThread();
     }
 
 
@@ -109,7 +109,7 @@ public abstract class AnimatedButtonBase : UserControl
     /// Runs at most 25 steps of 1/25 with 10 ms pauses, about 250 ms from 0 to 1. Coming from a
     /// partial level it may reach 1 early and stop there.
     /// </summary>
-    private void OnMouseDownThread()
+    private async void OnMouseDownThread()
     {
         int animateTime = 25;
         float stepBase = 1f / animateTime;
@@ -131,9 +131,7 @@ public abstract class AnimatedButtonBase : UserControl
 
             Invalidate();
 
-            Application.DoEvents();
-
-            System.Threading.Thread.Sleep(10);
+            await Task.Delay(10);
         }
 
         // After the loop, snap to exactly 1 so float rounding never leaves the level just short of
@@ -142,7 +140,6 @@ public abstract class AnimatedButtonBase : UserControl
         {
             PressLevel(1f);
             Invalidate();
-            Application.DoEvents();
         }
     }
 
@@ -151,7 +148,7 @@ public abstract class AnimatedButtonBase : UserControl
     /// Mirror of the press ramp: steps down by 1/25 and stops at 0 or when the button is pressed
     /// again.
     /// </summary>
-    private void OnMouseUpThread()
+    private async void OnMouseUpThread()
     {
         int animateTime = 25;
         float stepBase = 1f / animateTime;
@@ -172,16 +169,13 @@ public abstract class AnimatedButtonBase : UserControl
 
             Invalidate();
 
-            Application.DoEvents();
-
-            System.Threading.Thread.Sleep(10);
+            await Task.Delay(10);
         }
 
         if (!OnMouseDownBool)
         {
             PressLevel(0f);
             Invalidate();
-            Application.DoEvents();
         }
 
     }
@@ -190,7 +184,7 @@ public abstract class AnimatedButtonBase : UserControl
     /// <summary>
     /// Same 25-step ramp as the press, driven by the hover flag instead.
     /// </summary>
-    private void OnMouseEnterThread()
+    private async void OnMouseEnterThread()
     {
         int animateTime = 25;
         float stepBase = 1f / animateTime;
@@ -210,16 +204,13 @@ public abstract class AnimatedButtonBase : UserControl
 
             Invalidate();
 
-            Application.DoEvents();
-
-            System.Threading.Thread.Sleep(10);
+            await Task.Delay(10);
         }
 
         if (OnMouseEnterBool)
         {
             HoverLevel(1f);
             Invalidate();
-            Application.DoEvents();
         }
     }
 
@@ -227,7 +218,7 @@ public abstract class AnimatedButtonBase : UserControl
     /// <summary>
     /// Fades the hover level back to 0 unless the pointer re-enters first.
     /// </summary>
-    private void OnMouseLeaveThread()
+    private async void OnMouseLeaveThread()
     {
         int animateTime = 25;
         float stepBase = 1f / animateTime;
@@ -247,16 +238,13 @@ public abstract class AnimatedButtonBase : UserControl
 
             Invalidate();
 
-            Application.DoEvents();
-
-            System.Threading.Thread.Sleep(10);
+            await Task.Delay(10);
         }
 
         if (!OnMouseEnterBool)
         {
             HoverLevel(0f);
             Invalidate();
-            Application.DoEvents();
         }
     }
 

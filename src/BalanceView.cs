@@ -128,6 +128,8 @@ public sealed class BalanceView : PageBase
 
     protected override void Dispose(bool disposing)
     {
+        if (disposing)
+            this.appSettings.RemoveAppSettingsChanged(new EventHandler<SettingChangedEventArgs>(this.mainControl_AppSettingsChanged));
         if (disposing && this.components != null)
             this.components.Dispose();
         base.Dispose(disposing);

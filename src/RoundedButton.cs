@@ -60,27 +60,30 @@ public sealed class RoundedButton : AnimatedButtonBase
     private void Render(Graphics graphics)
     {
         graphics.SmoothingMode = SmoothingMode.AntiAlias;
-        Pen pen = new Pen(this.BorderColor());
-
         // Darkening is 0.1 per level, at most 0.2. For example, press 1 and hover 0.5 on a red of
         // 200 gives 200 - 0.15*200 = 170.
-        SolidBrush backBrush = new SolidBrush(this.GetDarkColor(Color.FromArgb(255, this.BackColor.R, this.BackColor.G, this.BackColor.B), this.PressLevel() * 0.1f + this.HoverLevel() * 0.1f));
-        // Width - 1 keeps the right edge of the border inside the client area.
-        this.DrawButton(pen, backBrush, graphics, new Rectangle(0, 0, this.Width - 1, this.Height - 0), 6f);
+        using (Pen pen = new Pen(this.BorderColor()))
+        using (SolidBrush backBrush = new SolidBrush(this.GetDarkColor(Color.FromArgb(255, this.BackColor.R, this.BackColor.G, this.BackColor.B), this.PressLevel() * 0.1f + this.HoverLevel() * 0.1f)))
+            // Width - 1 and Height - 1 keep the right and bottom edges of the border inside the
+            // client area.
+            this.DrawButton(pen, backBrush, graphics, new Rectangle(0, 0, this.Width - 1, this.Height - 1), 6f);
         int x = this.Width / 2;
         int num = (this.Height - 0) / 2;
         // Text size is measured so the string can be centered on the middle point; empty text
         // draws nothing.
         SizeF sizeF = string.IsNullOrEmpty(this.Text()) ? new SizeF(0.0f, 0.0f) : graphics.MeasureString(this.Text(), this.Font) + new SizeF(0.0f, 0.0f);
         if (!string.IsNullOrEmpty(this.Text()))
-            graphics.DrawString(this.Text(), this.Font, new SolidBrush(this.TextColor()), new PointF(x - sizeF.Width / 2f, num - sizeF.Height / 2f));
+            using (SolidBrush textBrush = new SolidBrush(this.TextColor()))
+                graphics.DrawString(this.Text(), this.Font, textBrush, new PointF(x - sizeF.Width / 2f, num - sizeF.Height / 2f));
     }
 
     private void DrawButton(Pen borderPen, Brush backBrush, Graphics graphics, Rectangle rectangle, float radius)
     {
-        GraphicsPath path = PathFactory.CreateRoundedRectangle(rectangle, (int) radius, PathFactory.CornerStyle.All);
-        graphics.FillPath(backBrush, path);
-        graphics.DrawPath(borderPen, path);
+        using (GraphicsPath path = PathFactory.CreateRoundedRectangle(rectangle, (int) radius, PathFactory.CornerStyle.All))
+        {
+            graphics.FillPath(backBrush, path);
+            graphics.DrawPath(borderPen, path);
+        }
     }
 
     protected override void Dispose(bool disposing)

@@ -32,6 +32,13 @@ public sealed class SettingsForm : PageBase
 
     private void acceptingCheckBox_CheckedChanged(object sender, EventArgs e) => this.appSettings.Accepting = this.acceptingCheckBox.Checked;
 
+    protected override void Dispose(bool disposing)
+    {
+        if (disposing)
+            this.appSettings.RemoveAppSettingsChanged(new EventHandler<SettingChangedEventArgs>(this.appSettings_AppSettingsChanged));
+        base.Dispose(disposing);
+    }
+
     private void InitializeComponent()
     {
         this.acceptingCheckBox = new CheckBox();

@@ -18,6 +18,8 @@ internal sealed class UpdateChecker
     private System.Threading.Timer updateTimer;
     
     private bool isChecking = false;
+
+    private readonly object checkLock = new object();
     
     public Version GetCurrentVersion() => System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
     
@@ -38,13 +40,16 @@ internal sealed class UpdateChecker
     
     public async Task CheckForUpdateAsync()
     {
-        if (isChecking)
+        lock (checkLock)
         {
-            return;
+            if (isChecking)
+            {
+                return;
+            }
+            isChecking = true;
         }
         try
         {
-            isChecking = true;
             var latestVersion = await FetchVersionAsync("version").ConfigureAwait(false);
             if (latestVersion != null && latestVersion > GetCurrentVersion())
             {
@@ -63,13 +68,16 @@ internal sealed class UpdateChecker
     
     public async void CheckForUpdate()
     {
-        if (isChecking)
+        lock (checkLock)
         {
-            return;
+            if (isChecking)
+            {
+                return;
+            }
+            isChecking = true;
         }
         try
         {
-            isChecking = true;
             var latestVersion = await FetchVersionAsync("version").ConfigureAwait(false);
             if (latestVersion != null && latestVersion > GetCurrentVersion())
             {
@@ -98,7 +106,7 @@ internal sealed class UpdateChecker
                 {
                     stream.Write(data, 0, data.Length);
                 }
-                Process.Start(installerPath, "/SILENT /SUPPRESSMSGBOXES /NORESTART /CLOSEAPPLICATIONS /RESTARTAPPLICATIONS /RESTARTAPPLICATIONS=" + Application.StartupPath + "\\Valtalia.exe");
+                Process.Start(installerPath, "/SILENT /SUPPRESSMSGBOXES /NORESTART /CLOSEAPPLICATIONS /RESTARTAPPLICATIONS /RESTARTAPPLICATIONS=\"" + Application.StartupPath + "\\Valtalia.exe\"");
             }
         }
     }
