@@ -15,7 +15,8 @@ using Xunit;
 
 /// <summary>
 /// Base of the tests: before the program's AppContext is first built, points the API address at a
-/// local server and the data folder at a fresh temporary folder; then helps drive the main window.
+/// local server and the data folder at a fresh temporary folder, and makes cross-thread control
+/// access throw; then helps drive the main window.
 /// </summary>
 public abstract class AppTest : IDisposable
 {
@@ -34,6 +35,8 @@ public abstract class AppTest : IDisposable
         Environment.SetEnvironmentVariable("VALTALIA_API", address);
         Environment.SetEnvironmentVariable("XDG_DATA_HOME", Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "valtalia-tests-" + Guid.NewGuid())).FullName);
         StartServer();
+        // As under a debugger: touching a control from another thread throws.
+        Control.CheckForIllegalCrossThreadCalls = true;
     }
 
     protected static void Serve(string name, string text)

@@ -120,8 +120,6 @@ public sealed class MainWindowTests : AppTest
     public void PressAndHoverRampToOneAndBack()
     {
         RoundedButton button = Find<RoundedButton>(ShowMainWindow(), "adButton");
-        // As under a debugger: touching the control from another thread throws.
-        Control.CheckForIllegalCrossThreadCalls = true;
 
         Raise(button, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
         Assert.True(WaitFor(() => button.PressLevel() == 1f));
