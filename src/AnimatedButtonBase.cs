@@ -13,14 +13,14 @@ public abstract class AnimatedButtonBase : UserControl
     /// <summary>
     /// Press level, kept between 0 and 1 by the animation loops.
     /// </summary>
-    float step = 0f;
+    float pressLevel = 0f;
     /// <summary>
     /// Hover level, kept between 0 and 1 by the animation loops.
     /// </summary>
-    float move = 0f;
+    float hoverLevel = 0f;
 
-    bool OnMouseDownBool = false;
-    bool OnMouseEnterBool = false;
+    bool isPressed = false;
+    bool isHovered = false;
 
     protected AnimatedButtonBase()
     {
@@ -29,11 +29,11 @@ public abstract class AnimatedButtonBase : UserControl
 
 
     /// <summary>
-    /// Animation Step
+    /// Press level
     /// </summary>
     public float PressLevel()
     {
-        return step;
+        return pressLevel;
     }
 
     /// <summary>
@@ -41,23 +41,23 @@ public abstract class AnimatedButtonBase : UserControl
     /// </summary>
     public void PressLevel(float value)
     {
-        step = value;
+        pressLevel = value;
         Invalidate();
     }
 
 
 
     /// <summary>
-    /// Animation Move
+    /// Hover level
     /// </summary>
     public float HoverLevel()
     {
-        return move;
+        return hoverLevel;
     }
 
     public void HoverLevel(float value)
     {
-        move = value;
+        hoverLevel = value;
         Invalidate();
     }
 
@@ -78,28 +78,28 @@ public abstract class AnimatedButtonBase : UserControl
     protected override void OnMouseDown(MouseEventArgs e)
     {
         base.OnMouseDown(e);
-        OnMouseDownBool = true;
-        OnMouseDownThread();
+        isPressed = true;
+        RampPressUp();
     }
 
     protected override void OnMouseUp(MouseEventArgs e)
     {
         base.OnMouseUp(e);
-        OnMouseDownBool = false;
-        OnMouseUpThread();
+        isPressed = false;
+        RampPressDown();
     }
     protected override void OnMouseEnter(EventArgs e)
     {
         base.OnMouseEnter(e);
-        OnMouseEnterBool = true;
-        OnMouseEnterThread();
+        isHovered = true;
+        RampHoverUp();
     }
 
     protected override void OnMouseLeave(EventArgs e)
     {
         base.OnMouseLeave(e);
-        OnMouseEnterBool = false;
-        OnMouseLeaveThread();
+        isHovered = false;
+        RampHoverDown();
     }
 
 
@@ -109,7 +109,7 @@ public abstract class AnimatedButtonBase : UserControl
     /// Runs at most 25 steps of 1/25 with 10 ms pauses, about 250 ms from 0 to 1. Coming from a
     /// partial level it may reach 1 early and stop there.
     /// </summary>
-    private async void OnMouseDownThread()
+    private async void RampPressUp()
     {
         int animateTime = 25;
         float stepBase = 1f / animateTime;
@@ -118,7 +118,7 @@ public abstract class AnimatedButtonBase : UserControl
         {
             // Mouse released during the ramp: leave the level as it is for the release loop to
             // take over.
-            if (!OnMouseDownBool)
+            if (!isPressed)
                 break;
 
             PressLevel(PressLevel() + stepBase);
@@ -136,7 +136,7 @@ public abstract class AnimatedButtonBase : UserControl
 
         // After the loop, snap to exactly 1 so float rounding never leaves the level just short of
         // full.
-        if (OnMouseDownBool)
+        if (isPressed)
         {
             PressLevel(1f);
             Invalidate();
@@ -148,14 +148,14 @@ public abstract class AnimatedButtonBase : UserControl
     /// Mirror of the press ramp: steps down by 1/25 and stops at 0 or when the button is pressed
     /// again.
     /// </summary>
-    private async void OnMouseUpThread()
+    private async void RampPressDown()
     {
         int animateTime = 25;
         float stepBase = 1f / animateTime;
 
         for (int i = 0; i < animateTime; i++)
         {
-            if (OnMouseDownBool)
+            if (isPressed)
                 break;
 
             PressLevel(PressLevel() - stepBase);
@@ -172,7 +172,7 @@ public abstract class AnimatedButtonBase : UserControl
             await Task.Delay(10);
         }
 
-        if (!OnMouseDownBool)
+        if (!isPressed)
         {
             PressLevel(0f);
             Invalidate();
@@ -184,14 +184,14 @@ public abstract class AnimatedButtonBase : UserControl
     /// <summary>
     /// Same 25-step ramp as the press, driven by the hover flag instead.
     /// </summary>
-    private async void OnMouseEnterThread()
+    private async void RampHoverUp()
     {
         int animateTime = 25;
         float stepBase = 1f / animateTime;
 
         for (int i = 0; i < animateTime; i++)
         {
-            if (!OnMouseEnterBool)
+            if (!isHovered)
                 break;
 
             HoverLevel(HoverLevel() + stepBase);
@@ -207,7 +207,7 @@ public abstract class AnimatedButtonBase : UserControl
             await Task.Delay(10);
         }
 
-        if (OnMouseEnterBool)
+        if (isHovered)
         {
             HoverLevel(1f);
             Invalidate();
@@ -218,14 +218,14 @@ public abstract class AnimatedButtonBase : UserControl
     /// <summary>
     /// Fades the hover level back to 0 unless the pointer re-enters first.
     /// </summary>
-    private async void OnMouseLeaveThread()
+    private async void RampHoverDown()
     {
         int animateTime = 25;
         float stepBase = 1f / animateTime;
 
         for (int i = 0; i < animateTime; i++)
         {
-            if (OnMouseEnterBool)
+            if (isHovered)
                 break;
 
             HoverLevel(HoverLevel() - stepBase);
@@ -241,7 +241,7 @@ public abstract class AnimatedButtonBase : UserControl
             await Task.Delay(10);
         }
 
-        if (!OnMouseEnterBool)
+        if (!isHovered)
         {
             HoverLevel(0f);
             Invalidate();
