@@ -249,12 +249,12 @@ public sealed class BalanceView : PageBase
         this.switchButton.BackColor1(Color.FromArgb(234, 239, 242));
         this.switchButton.DiscTextOffOffset(0f);
         this.switchButton.DiscBackColor1(Color.FromArgb(0, 123, 232));
-        this.switchButton.DiscImage(ImageResources.GetBitmap14());
+        this.switchButton.DiscImage(ImageResources.GetRestoreGreyHover());
         this.switchButton.SwitchOnText("Accepted");
         this.switchButton.PressLevel(0f);
         this.switchButton.DiscTextOffColor1(Color.FromArgb(166, 174, 194));
         this.switchButton.HoverLevel(0f);
-        this.switchButton.DiscTextOnImage(ImageResources.GetBitmap15());
+        this.switchButton.DiscTextOnImage(ImageResources.GetRestoreWhite());
         this.switchButton.State(ItemState.Normal);
         this.switchButton.Accepting(true);
         this.switchButton.Value(true);

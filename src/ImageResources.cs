@@ -29,77 +29,77 @@ internal sealed class ImageResources {
         resourceCulture = value;
     }
     
-    internal static System.Drawing.Bitmap GetBitmap01() {
+    internal static System.Drawing.Bitmap GetMaximize() {
         object obj = GetResourceManager().GetObject("maximize", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
     
-    internal static System.Drawing.Bitmap GetBitmap02() {
+    internal static System.Drawing.Bitmap GetMaximizeActive() {
         object obj = GetResourceManager().GetObject("maximize_active", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
     
-    internal static System.Drawing.Bitmap GetBitmap03() {
+    internal static System.Drawing.Bitmap GetMaximizeGreyHover() {
         object obj = GetResourceManager().GetObject("maximize_grey_hover", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
     
-    internal static System.Drawing.Bitmap GetBitmap04() {
+    internal static System.Drawing.Bitmap GetMaximizeWhite() {
         object obj = GetResourceManager().GetObject("maximize_white", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
     
-    internal static System.Drawing.Bitmap GetBitmap05() {
+    internal static System.Drawing.Bitmap GetMinimize() {
         object obj = GetResourceManager().GetObject("minimize", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
     
-    internal static System.Drawing.Bitmap GetBitmap06() {
+    internal static System.Drawing.Bitmap GetMinimizeActive() {
         object obj = GetResourceManager().GetObject("minimize_active", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
     
-    internal static System.Drawing.Bitmap GetBitmap07() {
+    internal static System.Drawing.Bitmap GetMinimizeGreyHover() {
         object obj = GetResourceManager().GetObject("minimize_grey_hover", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
     
-    internal static System.Drawing.Bitmap GetBitmap08() {
+    internal static System.Drawing.Bitmap GetMenuVDivider() {
         object obj = GetResourceManager().GetObject("menuvdivider", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
     
-    internal static System.Drawing.Bitmap GetBitmap09() {
+    internal static System.Drawing.Bitmap GetMenuVDivider2() {
         object obj = GetResourceManager().GetObject("menuvdivider2", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
     
-    internal static System.Drawing.Bitmap GetBitmap10() {
+    internal static System.Drawing.Bitmap GetMenuVDividerSelectedLeft() {
         object obj = GetResourceManager().GetObject("menuvdivider_selected_left", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
     
-    internal static System.Drawing.Bitmap GetBitmap11() {
+    internal static System.Drawing.Bitmap GetMenuVDividerSelectedRight() {
         object obj = GetResourceManager().GetObject("menuvdivider_selected_right", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
     
-    internal static System.Drawing.Bitmap GetBitmap12() {
+    internal static System.Drawing.Bitmap GetRestore() {
         object obj = GetResourceManager().GetObject("restore", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
     
-    internal static System.Drawing.Bitmap GetBitmap13() {
+    internal static System.Drawing.Bitmap GetRestoreActive() {
         object obj = GetResourceManager().GetObject("restore_active", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
     
-    internal static System.Drawing.Bitmap GetBitmap14() {
+    internal static System.Drawing.Bitmap GetRestoreGreyHover() {
         object obj = GetResourceManager().GetObject("restore_grey_hover", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
     
-    internal static System.Drawing.Bitmap GetBitmap15() {
+    internal static System.Drawing.Bitmap GetRestoreWhite() {
         object obj = GetResourceManager().GetObject("restore_white", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
