@@ -9,11 +9,11 @@ using System.Windows.Forms;
 /// </summary>
 public sealed class RoundedButton : AnimatedButtonBase
 {
-    private string _hoverText;
-    private Image _image;
-    private Image _backImage;
-    private Color _backColor2;
-    private Color _foreColor;
+    private string _text;
+    private Image _hoverImage;
+    private Image _fillImage;
+    private Color _borderColor;
+    private Color _textColor;
 
     private IContainer components;
 
@@ -29,25 +29,25 @@ public sealed class RoundedButton : AnimatedButtonBase
     /// <summary>
     /// Hides Control.Text, so only text set through this method is painted.
     /// </summary>
-    public new string Text() => this._hoverText;
+    public new string Text() => this._text;
 
-    public new void Text(string value) => this._hoverText = value;
+    public new void Text(string value) => this._text = value;
 
-    public Image HoverImage() => this._image;
+    public Image HoverImage() => this._hoverImage;
 
-    public void HoverImage(Image value) => this._image = value;
+    public void HoverImage(Image value) => this._hoverImage = value;
 
-    public Image FillImage() => this._backImage;
+    public Image FillImage() => this._fillImage;
 
-    public void FillImage(Image value) => this._backImage = value;
+    public void FillImage(Image value) => this._fillImage = value;
 
-    public Color BorderColor() => this._backColor2;
+    public Color BorderColor() => this._borderColor;
 
-    public void BorderColor(Color value) => this._backColor2 = value;
+    public void BorderColor(Color value) => this._borderColor = value;
 
-    public Color TextColor() => this._foreColor;
+    public Color TextColor() => this._textColor;
 
-    public void TextColor(Color value) => this._foreColor = value;
+    public void TextColor(Color value) => this._textColor = value;
 
     protected override void OnPaint(PaintEventArgs e)
     {
@@ -68,13 +68,13 @@ public sealed class RoundedButton : AnimatedButtonBase
             // client area.
             this.DrawButton(pen, backBrush, graphics, new Rectangle(0, 0, this.Width - 1, this.Height - 1), 6f);
         int x = this.Width / 2;
-        int num = (this.Height - 0) / 2;
+        int y = this.Height / 2;
         // Text size is measured so the string can be centered on the middle point; empty text
         // draws nothing.
-        SizeF sizeF = string.IsNullOrEmpty(this.Text()) ? new SizeF(0.0f, 0.0f) : graphics.MeasureString(this.Text(), this.Font) + new SizeF(0.0f, 0.0f);
+        SizeF sizeF = string.IsNullOrEmpty(this.Text()) ? SizeF.Empty : graphics.MeasureString(this.Text(), this.Font);
         if (!string.IsNullOrEmpty(this.Text()))
             using (SolidBrush textBrush = new SolidBrush(this.TextColor()))
-                graphics.DrawString(this.Text(), this.Font, textBrush, new PointF(x - sizeF.Width / 2f, num - sizeF.Height / 2f));
+                graphics.DrawString(this.Text(), this.Font, textBrush, new PointF(x - sizeF.Width / 2f, y - sizeF.Height / 2f));
     }
 
     private void DrawButton(Pen borderPen, Brush backBrush, Graphics graphics, Rectangle rectangle, float radius)
