@@ -20,16 +20,16 @@ public sealed class BalanceView : PageBase
     /// Reentrancy guard: the 3-second timer can fire again while an earlier fetch is still
     /// awaiting.
     /// </summary>
-    private bool isThreadOverloadA = false;
+    private bool isRefreshing = false;
     private int intr = 0;
 
     private bool showDataTransfer = false;
 
     private IContainer components;
-    private Label label1;
+    private Label lblDataSent;
     private Label bytesTransferred;
     private Label ballance;
-    private Label lbl_currentBallance;
+    private Label lblLast30Days;
     private Label lbl_last30DayEarn;
     private Label lbl_BytesLog;
     private Label lbl_BalanceLog;
@@ -48,7 +48,7 @@ public sealed class BalanceView : PageBase
         this.clientManager = AppContext.Instance().ClientService();
         this.appSettings = AppContext.Instance().Settings().Shared();
         this.switchButton.Accepting(this.appSettings.Accepting);
-        this.appSettings.AddAppSettingsChanged(new EventHandler<SettingChangedEventArgs>(this.mainControl_AppSettingsChanged));
+        this.appSettings.AddAppSettingsChanged(new EventHandler<SettingChangedEventArgs>(this.appSettings_AppSettingsChanged));
     }
 
     /// <summary>
@@ -57,15 +57,15 @@ public sealed class BalanceView : PageBase
     protected override void OnLoad(EventArgs e)
     {
         base.OnLoad(e);
-        this.timer_Tick((object)this, new EventArgs());
+        this.timer_Tick(this, new EventArgs());
     }
 
     private async void timer_Tick(object sender, EventArgs e)
     {
-        if (this.isThreadOverloadA)
+        if (this.isRefreshing)
             return;
 
-        this.isThreadOverloadA = true;
+        this.isRefreshing = true;
 
         try
         {
@@ -96,7 +96,7 @@ public sealed class BalanceView : PageBase
         }
         finally
         {
-            this.isThreadOverloadA = false;
+            this.isRefreshing = false;
         }
     }
 
@@ -104,22 +104,22 @@ public sealed class BalanceView : PageBase
     /// Copies the setting into the switch only when the value differs, so the switch's change event
     /// doesn't fire for nothing.
     /// </summary>
-    private void mainControl_AppSettingsChanged(object sender, SettingChangedEventArgs e)
+    private void appSettings_AppSettingsChanged(object sender, SettingChangedEventArgs e)
     {
         if (e.SettingName() == ResourceStrings.GetString(-46328754) && this.appSettings.Accepting != this.switchButton.Accepting())
             this.switchButton.Accepting(this.appSettings.Accepting);
     }
 
-    private void switch_Accepting(object sender, EventArgs e)
+    private void switchButton_AcceptingChanged(object sender, EventArgs e)
     {
         if (this.appSettings == null)
             return;
 
         // Unsubscribes around the write so the setting change doesn't come back through
-        // mainControl_AppSettingsChanged.
-        this.appSettings.RemoveAppSettingsChanged(new EventHandler<SettingChangedEventArgs>(this.mainControl_AppSettingsChanged));
+        // appSettings_AppSettingsChanged.
+        this.appSettings.RemoveAppSettingsChanged(new EventHandler<SettingChangedEventArgs>(this.appSettings_AppSettingsChanged));
         this.appSettings.Accepting = this.switchButton.Accepting();
-        this.appSettings.AddAppSettingsChanged(new EventHandler<SettingChangedEventArgs>(this.mainControl_AppSettingsChanged));
+        this.appSettings.AddAppSettingsChanged(new EventHandler<SettingChangedEventArgs>(this.appSettings_AppSettingsChanged));
 
         this.switchButton.SwitchOnText(this.switchButton.Accepting() ? "Accepted" : "Not accepted");
     }
@@ -129,7 +129,7 @@ public sealed class BalanceView : PageBase
     protected override void Dispose(bool disposing)
     {
         if (disposing)
-            this.appSettings.RemoveAppSettingsChanged(new EventHandler<SettingChangedEventArgs>(this.mainControl_AppSettingsChanged));
+            this.appSettings.RemoveAppSettingsChanged(new EventHandler<SettingChangedEventArgs>(this.appSettings_AppSettingsChanged));
         if (disposing && this.components != null)
             this.components.Dispose();
         base.Dispose(disposing);
@@ -137,11 +137,11 @@ public sealed class BalanceView : PageBase
 
     private void InitializeComponent()
     {
-        this.components = (IContainer)new Container();
-        this.label1 = new Label();
+        this.components = new Container();
+        this.lblDataSent = new Label();
         this.bytesTransferred = new Label();
         this.ballance = new Label();
-        this.lbl_currentBallance = new Label();
+        this.lblLast30Days = new Label();
         this.lbl_last30DayEarn = new Label();
         this.lbl_BytesLog = new Label();
         this.lbl_BalanceLog = new Label();
@@ -154,14 +154,14 @@ public sealed class BalanceView : PageBase
         this.label_BillingHours = new Label();
 
         this.SuspendLayout();
-        this.label1.AutoSize = true;
-        this.label1.Font = new Font("Segoe UI", 12f, FontStyle.Regular, GraphicsUnit.Point);
-        this.label1.ForeColor = Color.FromArgb(66, 80, 116);
-        this.label1.Location = new Point(20, 85);
-        this.label1.Name = "label1";
-        this.label1.Size = new Size(63, 21);
-        this.label1.TabIndex = 1;
-        this.label1.Text = "Data send:";
+        this.lblDataSent.AutoSize = true;
+        this.lblDataSent.Font = new Font("Segoe UI", 12f, FontStyle.Regular, GraphicsUnit.Point);
+        this.lblDataSent.ForeColor = Color.FromArgb(66, 80, 116);
+        this.lblDataSent.Location = new Point(20, 85);
+        this.lblDataSent.Name = "label1";
+        this.lblDataSent.Size = new Size(63, 21);
+        this.lblDataSent.TabIndex = 1;
+        this.lblDataSent.Text = "Data send:";
         this.bytesTransferred.AutoSize = true;
         this.bytesTransferred.Font = new Font("Segoe UI", 12f, FontStyle.Bold, GraphicsUnit.Point);
         this.bytesTransferred.ForeColor = Color.FromArgb(66, 80, 116);
@@ -178,14 +178,14 @@ public sealed class BalanceView : PageBase
         this.ballance.Size = new Size(55, 20);
         this.ballance.TabIndex = 3;
         this.ballance.Text = "Balance:";
-        this.lbl_currentBallance.AutoSize = true;
-        this.lbl_currentBallance.Font = new Font("Segoe UI", 12f, FontStyle.Regular, GraphicsUnit.Point);
-        this.lbl_currentBallance.ForeColor = Color.FromArgb(66, 80, 116);
-        this.lbl_currentBallance.Location = new Point(20, 115);
-        this.lbl_currentBallance.Name = "last30DaysEarning";
-        this.lbl_currentBallance.Size = new Size(87, 21);
-        this.lbl_currentBallance.TabIndex = 4;
-        this.lbl_currentBallance.Text = "Last 30 days:";
+        this.lblLast30Days.AutoSize = true;
+        this.lblLast30Days.Font = new Font("Segoe UI", 12f, FontStyle.Regular, GraphicsUnit.Point);
+        this.lblLast30Days.ForeColor = Color.FromArgb(66, 80, 116);
+        this.lblLast30Days.Location = new Point(20, 115);
+        this.lblLast30Days.Name = "last30DaysEarning";
+        this.lblLast30Days.Size = new Size(87, 21);
+        this.lblLast30Days.TabIndex = 4;
+        this.lblLast30Days.Text = "Last 30 days:";
 
         this.lblBillingHours.AutoSize = true;
         this.lblBillingHours.Font = new Font("Segoe UI", 12f, FontStyle.Regular, GraphicsUnit.Point);
@@ -264,7 +264,7 @@ public sealed class BalanceView : PageBase
         this.switchButton.BackColor2(Color.Empty);
         this.switchButton.Size = new Size(357, 42);
         this.switchButton.TabIndex = 11;
-        this.switchButton.AddAcceptingChanged(new EventHandler<EventArgs>(this.switch_Accepting));
+        this.switchButton.AddAcceptingChanged(new EventHandler<EventArgs>(this.switchButton_AcceptingChanged));
         this.adButton.FillImage(null);
         this.adButton.BackColor = Color.FromArgb(107, 89, 177);
         this.adButton.BorderColor(Color.Empty);
@@ -293,10 +293,10 @@ public sealed class BalanceView : PageBase
         this.Controls.Add(this.lbl_BalanceLog);
         this.Controls.Add(this.label2);
         this.Controls.Add(this.last30DaysEarning);
-        this.Controls.Add(this.lbl_currentBallance);
+        this.Controls.Add(this.lblLast30Days);
         this.Controls.Add(this.ballance);
         this.Controls.Add(this.bytesTransferred);
-        this.Controls.Add(this.label1);
+        this.Controls.Add(this.lblDataSent);
         this.Name = ResourceStrings.GetString(-46325825);
         this.Size = new Size(400, 275);
         this.ResumeLayout(false);
