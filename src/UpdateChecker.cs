@@ -27,11 +27,7 @@ internal sealed class UpdateChecker
     
     public void StopUpdateTimer()
     {
-        var timer = updateTimer;
-        if (timer != null)
-        {
-            timer.Dispose();
-        }
+        updateTimer?.Dispose();
         while (isChecking)
         {
             Thread.Sleep(100);
