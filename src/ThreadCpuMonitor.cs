@@ -63,7 +63,7 @@ internal sealed class ThreadCpuMonitor
                 {
                     // Frames with no resolved method are dropped, and a thread left with no frames
                     // is skipped entirely.
-                    var callStack = thread.EnumerateStackTrace(false).Where(_ => _.Method != null).ToList();
+                    var callStack = thread.EnumerateStackTrace(false).Where(frame => frame.Method != null).ToList();
                     if (callStack.Count > 0)
                     {
                         sb.AppendFormat("Managed thread ID: {0} / OS thread ID (timeout id) {1} Alive: {2} Background: {3}", thread.ManagedThreadId, thread.OSThreadId, thread.IsAlive, thread.IsBackground);
